@@ -98,7 +98,7 @@ public class PlayerScript : MonoBehaviour
         if (SteamManager.Initialized == true)
         {
             Steam_Name = SteamFriends.GetPersonaName();
-            Debug.Log("玩家：" + name);
+            Debug.Log("玩家：" + Steam_Name);
         }
 
         SteamUserStats.GetAchievement("LV_10", out aLV_10);
