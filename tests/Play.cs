@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -47,6 +48,28 @@ public abstract class Play : IDisposable
         Script<GameScriptMenu>().ClickButton();
         Engine.Step();
         Engine.Step();
+    }
+
+    protected static EnemyScript Spawn(string enemyName)
+    {
+        typeof(Enemy).GetMethod("CreateEnemy", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Script<Enemy>(), new object[] { enemyName, 1000 });
+        EnemyScript spawned = null;
+        foreach (Transform child in Obj("Enemy").transform) { spawned = child.GetComponent<EnemyScript>() ?? spawned; }
+        return spawned;
+    }
+
+    protected static void Approach(EnemyScript enemy)
+    {
+        for (int i = 0; i < 1200 && enemy.transform.position.x > 600; i++) { Engine.Step(); }
+        Engine.MousePosition = new Vector3(enemy.transform.position.x + 20, enemy.transform.position.y + 75, 0);
+    }
+
+    protected static void Rich()
+    {
+        nVar.Wood = 5000;
+        nVar.Food = 5000;
+        nVar.Ore = 5000;
+        nVar.Gold = 5000;
     }
 
     protected static void StartPlaying()
