@@ -104,7 +104,9 @@ public class JobTests : Play
         }
         Assert.Equal("Green_Wing", first.eName);
         Assert.True(first.transform.position.x > 1500);
-        for (int i = 0; i < 1200 && !nVar.C_Attack; i++) { Engine.Step(); }
+        Engine.Step();
+        for (int i = 0; i < 1200 && first.transform.position.x > first.ET.x; i++) { Engine.Step(); }
+        Engine.Step();
         Assert.True(Active("Warrior/Sword_Attack"));
         Assert.False(Active("Warrior/Sword_Guard"));
         Wait(3);

@@ -17,6 +17,9 @@ public abstract class Play : IDisposable
         Scenes.Register();
         Engine.PrefsPath = prefs;
         Engine.QuitRequested = false;
+        Engine.SetMouseButton(0, false);
+        Engine.SetMouseButton(1, false);
+        Engine.MousePosition = new Vector3(0, 0, 0);
         UnityEngine.Random.InitState(7);
         Engine.LoadScene(0);
         Engine.Step();
