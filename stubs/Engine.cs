@@ -12,7 +12,7 @@ namespace UnityEngine
         internal class Routine { public MonoBehaviour owner; public IEnumerator body; public double due; }
         internal class Invoke { public MonoBehaviour owner; public MethodInfo method; public double next; public float rate; }
 
-        public const float FrameTime = 1f / 60f;
+        const float FrameTime = 1f / 60f;
         const double Epsilon = 1e-6;
         const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
@@ -193,8 +193,8 @@ namespace UnityEngine
                     }
                     else if (!touching.Contains((a, b)))
                     {
-                        SendAll(a.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = b.gameObject, collider = b });
-                        SendAll(b.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = a.gameObject, collider = a });
+                        SendAll(a.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = b.gameObject });
+                        SendAll(b.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = a.gameObject });
                     }
                 }
             }
