@@ -6,6 +6,7 @@ using UnityEngine.Audio;
 
 public static class Scenes
 {
+    static readonly MethodInfo GetComponent = typeof(GameObject).GetMethod("GetComponent");
     static bool registered;
 
     public static void Register()
@@ -138,7 +139,7 @@ public static class Scenes
     static Component SearchScript(GameObject obj, Type type)
     {
         if (!obj.activeInHierarchy) { return null; }
-        Component found = (Component)typeof(GameObject).GetMethod("GetComponent").MakeGenericMethod(type).Invoke(obj, null);
+        Component found = (Component)GetComponent.MakeGenericMethod(type).Invoke(obj, null);
         foreach (Transform child in obj.transform)
         {
             if (found != null) { break; }
@@ -191,7 +192,7 @@ public static class Scenes
                 else if (typeof(MonoBehaviour).IsAssignableFrom(type)) { field.SetValue(script, Script(type)); }
                 else if (typeof(Component).IsAssignableFrom(type))
                 {
-                    field.SetValue(script, typeof(GameObject).GetMethod("GetComponent").MakeGenericMethod(type).Invoke(Named(field.Name), null));
+                    field.SetValue(script, GetComponent.MakeGenericMethod(type).Invoke(Named(field.Name), null));
                 }
             }
         }

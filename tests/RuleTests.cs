@@ -127,13 +127,11 @@ public class RuleTests : Play
         nVar.Wood = 1234;
         nVar.PLV = 7;
         Script<GameScript>().Pn_Menu();
-        foreach (string button in new[] { "BSave", "BSaveYes", "BQuit", "BQuitYes" })
-        {
-            Select(button);
-            Script<GameScript>().ClickButton();
-        }
-        Engine.Step();
-        Engine.Step();
+        Select("BSave");
+        Script<GameScript>().ClickButton();
+        Select("BSaveYes");
+        Script<GameScript>().ClickButton();
+        QuitToMenu();
 
         Select("BAutoSave");
         Script<GameScriptMenu>().ClickButton();
@@ -144,7 +142,8 @@ public class RuleTests : Play
         Assert.Equal(1, nVar.PLV);
         Assert.True(nVar.DayNight);
 
-        SceneManagement();
+        Script<GameScript>().Pn_Menu();
+        QuitToMenu();
         Select("BLastSave");
         Script<GameScriptMenu>().ClickButton();
         Engine.Step();
@@ -153,9 +152,12 @@ public class RuleTests : Play
         Assert.Equal(7, nVar.PLV);
     }
 
-    static void SceneManagement()
+    static void QuitToMenu()
     {
-        UnityEngine.SceneManagement.SceneManager.LoadScene(0);
+        Select("BQuit");
+        Script<GameScript>().ClickButton();
+        Select("BQuitYes");
+        Script<GameScript>().ClickButton();
         Engine.Step();
         Engine.Step();
     }
