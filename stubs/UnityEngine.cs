@@ -23,7 +23,6 @@ namespace UnityEngine
         public static void Destroy(Object obj, float t)
         {
             GameObject target = obj as GameObject;
-            if (target == null && obj is Component) { target = ((Component)obj).gameObject; }
             if (target != null) { Engine.DestroyLater(target, t); }
         }
     }
