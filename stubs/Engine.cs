@@ -72,6 +72,7 @@ namespace UnityEngine
             {
                 if (!script.started && Alive(script)) { script.started = true; Send(script, "Start", null); }
             }
+            Collide();
             foreach (MonoBehaviour script in scripts)
             {
                 if (Alive(script)) { Send(script, "Update", null); }
@@ -90,8 +91,6 @@ namespace UnityEngine
                     Call(invoke.owner, invoke.method, null);
                 }
             }
-
-            Collide();
 
             foreach (KeyValuePair<GameObject, double> item in doomed.ToArray())
             {
