@@ -61,7 +61,9 @@ public static class Scenes
         GameObject menu = Place("Panel_Menu", 0, 0);
         menu.SetActive(false);
         foreach (string label in new[] { "Label_Save", "Label_Sound", "Label_Quit" }) { Child(menu, label).SetActive(false); }
-        Place("Panel_Game_Over", 0, 0).GetComponent<UnityEngine.UI.Image>().color = new Color(0.5f, 0f, 0f, 0f);
+        GameObject gameOver = Place("Panel_Game_Over", 0, 0);
+        gameOver.SetActive(false);
+        gameOver.GetComponent<UnityEngine.UI.Image>().color = new Color(0.5f, 0f, 0f, 0f);
         Place("Panel_Game_Win", 0, 0).GetComponent<UnityEngine.UI.Image>().color = new Color(0f, 0.5f, 0.5f, 0f);
 
         GameObject arrow = Prefab(prefabs, "Arrow", "Untagged", false, 0, 0, 30, 10);

@@ -393,6 +393,7 @@ public class JobTests : Play
     public void Job17_GameOver_TheRedPanelFadesInThenTheMenu()
     {
         StartPlaying();
+        Assert.False(Active("Panel_Game_Over"));
         nVar.C_HP = 0; // the castle has fallen
         Engine.Step();
         Assert.True(nVar.Game_Over);
