@@ -264,6 +264,15 @@ public class JobTests : Play
         Select("BuyAA");
         Script<GameScript>().ClickTile();
         Assert.Equal(200, nVar.ArrowA);
+
+        nVar.T1C = 1; // the forest's last harvest
+        Select("T1");
+        Script<GameScript>().ClickTile();
+        nVar.Wood_Bar = 0;
+        wood = nVar.Wood;
+        Wait(2.5f);
+        Assert.Equal(wood + 2 * (6 + 2 * 2), nVar.Wood);
+        Assert.Equal("", nVar.T1);
     }
 
     [Fact]

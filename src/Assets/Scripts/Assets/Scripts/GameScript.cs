@@ -297,18 +297,6 @@ public partial class GameScript : MonoBehaviour {
             nVar.T1_Bar = 0;
             nVar.T1R = false;
 
-            if (nVar.T1C > 1)
-            {
-                nVar.T1C--;
-            }
-            else
-            {
-                nVar.T1C = 0;
-                nVar.T1 = "";
-                T1BG.fillAmount = 0;
-                BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T1").gameObject.transform.Find("T1x").gameObject.SetActive(false);
-            }
-
             if (nVar.T1 == "S")
             {
                 nVar.Wood = nVar.Wood + (addWood + (nVar.Wood_Lv * addWoodLL));
@@ -335,6 +323,18 @@ public partial class GameScript : MonoBehaviour {
                 Color_Resource_Text = Color_Gold;
             }
 
+            if (nVar.T1C > 1)
+            {
+                nVar.T1C--;
+            }
+            else
+            {
+                nVar.T1C = 0;
+                nVar.T1 = "";
+                T1BG.fillAmount = 0;
+                BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T1").gameObject.transform.Find("T1x").gameObject.SetActive(false);
+            }
+
             GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation) as GameObject;
             Text.transform.SetParent(BoxC.transform.Find("BG").transform, false);
             Text.transform.position = new Vector2(vT1.transform.position.x, (vT1.transform.position.y + 20));
@@ -353,18 +353,6 @@ public partial class GameScript : MonoBehaviour {
         {
             nVar.T2_Bar = 0;
             nVar.T2R = false;
-
-            if (nVar.T2C > 1)
-            {
-                nVar.T2C--;
-            }
-            else
-            {
-                nVar.T2C = 0;
-                nVar.T2 = "";
-                T2BG.fillAmount = 0;
-                BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T2").gameObject.transform.Find("T2x").gameObject.SetActive(false);
-            }
 
             if (nVar.T2 == "S")
             {
@@ -395,6 +383,18 @@ public partial class GameScript : MonoBehaviour {
                 Color_Resource_Text = Color_Gold;
             }
 
+            if (nVar.T2C > 1)
+            {
+                nVar.T2C--;
+            }
+            else
+            {
+                nVar.T2C = 0;
+                nVar.T2 = "";
+                T2BG.fillAmount = 0;
+                BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T2").gameObject.transform.Find("T2x").gameObject.SetActive(false);
+            }
+
             GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation) as GameObject;
             Text.transform.SetParent(BoxC.transform.Find("BG").transform, false);
             Text.transform.position = new Vector2(vT2.transform.position.x, (vT2.transform.position.y + 20));
@@ -413,18 +413,6 @@ public partial class GameScript : MonoBehaviour {
         {
             nVar.T3_Bar = 0;
             nVar.T3R = false;
-
-            if (nVar.T3C > 1)
-            {
-                nVar.T3C--;
-            }
-            else
-            {
-                nVar.T3C = 0;
-                nVar.T3 = "";
-                T3BG.fillAmount = 0;
-                BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T3").gameObject.transform.Find("T3x").gameObject.SetActive(false);
-            }
 
             if (nVar.T3 == "S")
             {
@@ -455,6 +443,18 @@ public partial class GameScript : MonoBehaviour {
                 Color_Resource_Text = Color_Gold;
             }
 
+            if (nVar.T3C > 1)
+            {
+                nVar.T3C--;
+            }
+            else
+            {
+                nVar.T3C = 0;
+                nVar.T3 = "";
+                T3BG.fillAmount = 0;
+                BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T3").gameObject.transform.Find("T3x").gameObject.SetActive(false);
+            }
+
             GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation) as GameObject;
             Text.transform.SetParent(BoxC.transform.Find("BG").transform, false);
             Text.transform.position = new Vector2(vT3.transform.position.x, (vT3.transform.position.y + 20));
@@ -473,18 +473,6 @@ public partial class GameScript : MonoBehaviour {
         {
             nVar.T4_Bar = 0;
             nVar.T4R = false;
-
-            if (nVar.T4C > 1)
-            {
-                nVar.T4C--;
-            }
-            else
-            {
-                nVar.T4C = 0;
-                nVar.T4 = "";
-                T4BG.fillAmount = 0;
-                BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T4").gameObject.transform.Find("T4x").gameObject.SetActive(false);
-            }
 
             if (nVar.T4 == "S")
             {
@@ -515,6 +503,18 @@ public partial class GameScript : MonoBehaviour {
                 Color_Resource_Text = Color_Gold;
             }
 
+            if (nVar.T4C > 1)
+            {
+                nVar.T4C--;
+            }
+            else
+            {
+                nVar.T4C = 0;
+                nVar.T4 = "";
+                T4BG.fillAmount = 0;
+                BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T4").gameObject.transform.Find("T4x").gameObject.SetActive(false);
+            }
+
             GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation) as GameObject;
             Text.transform.SetParent(BoxC.transform.Find("BG").transform, false);
             Text.transform.position = new Vector2(vT4.transform.position.x, (vT4.transform.position.y + 20));
@@ -533,18 +533,6 @@ public partial class GameScript : MonoBehaviour {
         {
             nVar.T5_Bar = 0;
             nVar.T5R = false;
-
-            if (nVar.T5C > 1)
-            {
-                nVar.T5C--;
-            }
-            else
-            {
-                nVar.T5C = 0;
-                nVar.T5 = "";
-                T5BG.fillAmount = 0;
-                BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T5").gameObject.transform.Find("T5x").gameObject.SetActive(false);
-            }
 
             if (nVar.T5 == "S")
             {
@@ -575,6 +563,18 @@ public partial class GameScript : MonoBehaviour {
                 Color_Resource_Text = Color_Gold;
             }
 
+            if (nVar.T5C > 1)
+            {
+                nVar.T5C--;
+            }
+            else
+            {
+                nVar.T5C = 0;
+                nVar.T5 = "";
+                T5BG.fillAmount = 0;
+                BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T5").gameObject.transform.Find("T5x").gameObject.SetActive(false);
+            }
+
             GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation) as GameObject;
             Text.transform.SetParent(BoxC.transform.Find("BG").transform, false);
             Text.transform.position = new Vector2(vT5.transform.position.x, (vT5.transform.position.y + 20));
@@ -593,18 +593,6 @@ public partial class GameScript : MonoBehaviour {
         {
             nVar.T6_Bar = 0;
             nVar.T6R = false;
-
-            if (nVar.T6C > 1)
-            {
-                nVar.T6C--;
-            }
-            else
-            {
-                nVar.T6C = 0;
-                nVar.T6 = "";
-                T6BG.fillAmount = 0;
-                BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T6").gameObject.transform.Find("T6x").gameObject.SetActive(false);
-            }
 
             if (nVar.T6 == "S")
             {
@@ -635,6 +623,18 @@ public partial class GameScript : MonoBehaviour {
                 Color_Resource_Text = Color_Gold;
             }
 
+            if (nVar.T6C > 1)
+            {
+                nVar.T6C--;
+            }
+            else
+            {
+                nVar.T6C = 0;
+                nVar.T6 = "";
+                T6BG.fillAmount = 0;
+                BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T6").gameObject.transform.Find("T6x").gameObject.SetActive(false);
+            }
+
             GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation) as GameObject;
             Text.transform.SetParent(BoxC.transform.Find("BG").transform, false);
             Text.transform.position = new Vector2(vT6.transform.position.x, (vT6.transform.position.y + 20));
@@ -653,18 +653,6 @@ public partial class GameScript : MonoBehaviour {
         {
             nVar.T7_Bar = 0;
             nVar.T7R = false;
-
-            if (nVar.T7C > 1)
-            {
-                nVar.T7C--;
-            }
-            else
-            {
-                nVar.T7C = 0;
-                nVar.T7 = "";
-                T7BG.fillAmount = 0;
-                BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T7").gameObject.transform.Find("T7x").gameObject.SetActive(false);
-            }
 
             if (nVar.T7 == "S")
             {
@@ -695,6 +683,18 @@ public partial class GameScript : MonoBehaviour {
                 Color_Resource_Text = Color_Gold;
             }
 
+            if (nVar.T7C > 1)
+            {
+                nVar.T7C--;
+            }
+            else
+            {
+                nVar.T7C = 0;
+                nVar.T7 = "";
+                T7BG.fillAmount = 0;
+                BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T7").gameObject.transform.Find("T7x").gameObject.SetActive(false);
+            }
+
             GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation) as GameObject;
             Text.transform.SetParent(BoxC.transform.Find("BG").transform, false);
             Text.transform.position = new Vector2(vT7.transform.position.x, (vT7.transform.position.y + 20));
@@ -713,18 +713,6 @@ public partial class GameScript : MonoBehaviour {
         {
             nVar.T8_Bar = 0;
             nVar.T8R = false;
-
-            if (nVar.T8C > 1)
-            {
-                nVar.T8C--;
-            }
-            else
-            {
-                nVar.T8C = 0;
-                nVar.T8 = "";
-                T8BG.fillAmount = 0;
-                BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T8").gameObject.transform.Find("T8x").gameObject.SetActive(false);
-            }
 
             if (nVar.T8 == "S")
             {
@@ -753,6 +741,18 @@ public partial class GameScript : MonoBehaviour {
                 addResourceType = "Gold";
                 addResource = (addGold + (nVar.Gold_Lv * addGoldLL));
                 Color_Resource_Text = Color_Gold;
+            }
+
+            if (nVar.T8C > 1)
+            {
+                nVar.T8C--;
+            }
+            else
+            {
+                nVar.T8C = 0;
+                nVar.T8 = "";
+                T8BG.fillAmount = 0;
+                BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T8").gameObject.transform.Find("T8x").gameObject.SetActive(false);
             }
 
             GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation) as GameObject;
