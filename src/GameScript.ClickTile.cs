@@ -12,19 +12,19 @@ public partial class GameScript : MonoBehaviour
             Color barColor = default(Color);
             if (T == "S")
             {
-                barColor = new Color(0.53f, 0.38f, 0.27f, 1f);
+                barColor = Color_Wood;
             }
             else if (T == "F")
             {
-                barColor = new Color(0.7f, 0.31f, 0.4f, 1f);
+                barColor = Color_Food;
             }
             else if (T == "M")
             {
-                barColor = new Color(0.45f, 0.34f, 0.81f, 1f);
+                barColor = Color_Ore;
             }
             else if (T == "C")
             {
-                barColor = new Color(0.72f, 0.5f, 0.03f, 1f);
+                barColor = Color_Gold;
             }
             return barColor;
         }

@@ -224,7 +224,7 @@ public partial class GameScript : MonoBehaviour {
 
             GameObject TextI = Text.transform.Find("Text").gameObject;
             TextI.GetComponent<Text>().text = "+ " + addResource;
-            TextI.GetComponent<Text>().color = new Color(0.53f, 0.38f, 0.27f, 1);
+            TextI.GetComponent<Text>().color = Color_Wood;
 
             Destroy(Text, 0.7f);
         }
@@ -245,7 +245,7 @@ public partial class GameScript : MonoBehaviour {
 
             GameObject TextI = Text.transform.Find("Text").gameObject;
             TextI.GetComponent<Text>().text = "+ " + addResource;
-            TextI.GetComponent<Text>().color = new Color(0.7f, 0.31f, 0.4f, 1);
+            TextI.GetComponent<Text>().color = Color_Food;
 
             Destroy(Text, 0.7f);
         }
@@ -266,7 +266,7 @@ public partial class GameScript : MonoBehaviour {
 
             GameObject TextI = Text.transform.Find("Text").gameObject;
             TextI.GetComponent<Text>().text = "+ " + addResource;
-            TextI.GetComponent<Text>().color = new Color(0.45f, 0.34f, 0.81f, 1);
+            TextI.GetComponent<Text>().color = Color_Ore;
 
             Destroy(Text, 0.7f);
         }
@@ -287,7 +287,7 @@ public partial class GameScript : MonoBehaviour {
 
             GameObject TextI = Text.transform.Find("Text").gameObject;
             TextI.GetComponent<Text>().text = "+ " + addResource;
-            TextI.GetComponent<Text>().color = new Color(0.72f, 0.5f, 0.03f, 1);
+            TextI.GetComponent<Text>().color = Color_Gold;
 
             Destroy(Text, 0.7f);
         }
