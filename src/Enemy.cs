@@ -579,8 +579,7 @@ public class Enemy : MonoBehaviour
                 }
             }
 
-            GameObject Enemy;
-            Enemy = Instantiate(Enemy_All, new Vector3(0, 0, 0), transform.rotation) as GameObject;
+            GameObject Enemy = Instantiate(Enemy_All, new Vector3(0, 0, 0), transform.rotation);
             Enemy.transform.SetParent(GameObject.Find("Enemy").transform, false);
             Enemy.transform.position = new Vector2(BGate.transform.position.x + 200, nP);
             Enemy.GetComponent<BoxCollider2D>().offset = eOffset;
@@ -588,8 +587,7 @@ public class Enemy : MonoBehaviour
             Enemy.GetComponent<EnemyScript>().Warrior_Position = new Vector2(Warrior.transform.position.x, Warrior.transform.position.y);
             Enemy.GetComponent<EnemyScript>().eName = eName;
 
-            GameObject eSkin;
-            eSkin = Enemy.transform.Find(eName).gameObject;
+            GameObject eSkin = Enemy.transform.Find(eName).gameObject;
             eSkin.SetActive(true);
 
             GameObject Menu = eSkin.transform.Find("Enemy_Move").gameObject;
@@ -599,8 +597,7 @@ public class Enemy : MonoBehaviour
             GameObject Death = eSkin.transform.Find("Enemy_Death").gameObject;
             Death.GetComponent<SpriteRenderer>().sortingOrder = 0 - (nL + 2);
 
-            GameObject Stunned;
-            Stunned = Enemy.transform.Find("Stunned").gameObject;
+            GameObject Stunned = Enemy.transform.Find("Stunned").gameObject;
             Stunned.GetComponent<SpriteRenderer>().sortingOrder = 0 - (nL-1);
             Stunned.transform.position = new Vector2(Enemy.transform.position.x + sPosition.x, Enemy.transform.position.y + sPosition.y);
             Stunned.SetActive(false);

@@ -215,7 +215,7 @@ public partial class GameScript : MonoBehaviour {
             addResource = (addWood + (nVar.Wood_Lv * addWoodLL));
             nVar.Wood = nVar.Wood + addResource;
 
-            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation) as GameObject;
+            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation);
             Text.transform.SetParent(BoxC.transform.Find("BG").transform, false);
             Text.transform.position = new Vector2(vTSawmill.transform.position.x, (vTSawmill.transform.position.y + 20));
 
@@ -236,7 +236,7 @@ public partial class GameScript : MonoBehaviour {
             addResource = (addFood + (nVar.Food_Lv * addFoodLL));
             nVar.Food = nVar.Food + addResource;
 
-            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation) as GameObject;
+            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation);
             Text.transform.SetParent(BoxC.transform.Find("BG").transform, false);
             Text.transform.position = new Vector2(vTFarmhouse.transform.position.x, (vTFarmhouse.transform.position.y + 20));
 
@@ -257,7 +257,7 @@ public partial class GameScript : MonoBehaviour {
             addResource = (addOre + (nVar.Ore_Lv * addOreLL));
             nVar.Ore = nVar.Ore + addResource;
 
-            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation) as GameObject;
+            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation);
             Text.transform.SetParent(BoxC.transform.Find("BG").transform, false);
             Text.transform.position = new Vector2(vTMine.transform.position.x, (vTMine.transform.position.y + 20));
 
@@ -278,7 +278,7 @@ public partial class GameScript : MonoBehaviour {
             addResource = (addGold + (nVar.Gold_Lv * addGoldLL));
             nVar.Gold = nVar.Gold + addResource;
 
-            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation) as GameObject;
+            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation);
             Text.transform.SetParent(BoxC.transform.Find("BG").transform, false);
             Text.transform.position = new Vector2(vTCastle.transform.position.x, (vTCastle.transform.position.y + 20));
 
@@ -335,7 +335,7 @@ public partial class GameScript : MonoBehaviour {
                 BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T1").gameObject.transform.Find("T1x").gameObject.SetActive(false);
             }
 
-            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation) as GameObject;
+            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation);
             Text.transform.SetParent(BoxC.transform.Find("BG").transform, false);
             Text.transform.position = new Vector2(vT1.transform.position.x, (vT1.transform.position.y + 20));
 
@@ -395,7 +395,7 @@ public partial class GameScript : MonoBehaviour {
                 BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T2").gameObject.transform.Find("T2x").gameObject.SetActive(false);
             }
 
-            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation) as GameObject;
+            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation);
             Text.transform.SetParent(BoxC.transform.Find("BG").transform, false);
             Text.transform.position = new Vector2(vT2.transform.position.x, (vT2.transform.position.y + 20));
 
@@ -455,7 +455,7 @@ public partial class GameScript : MonoBehaviour {
                 BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T3").gameObject.transform.Find("T3x").gameObject.SetActive(false);
             }
 
-            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation) as GameObject;
+            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation);
             Text.transform.SetParent(BoxC.transform.Find("BG").transform, false);
             Text.transform.position = new Vector2(vT3.transform.position.x, (vT3.transform.position.y + 20));
 
@@ -515,7 +515,7 @@ public partial class GameScript : MonoBehaviour {
                 BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T4").gameObject.transform.Find("T4x").gameObject.SetActive(false);
             }
 
-            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation) as GameObject;
+            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation);
             Text.transform.SetParent(BoxC.transform.Find("BG").transform, false);
             Text.transform.position = new Vector2(vT4.transform.position.x, (vT4.transform.position.y + 20));
 
@@ -575,7 +575,7 @@ public partial class GameScript : MonoBehaviour {
                 BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T5").gameObject.transform.Find("T5x").gameObject.SetActive(false);
             }
 
-            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation) as GameObject;
+            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation);
             Text.transform.SetParent(BoxC.transform.Find("BG").transform, false);
             Text.transform.position = new Vector2(vT5.transform.position.x, (vT5.transform.position.y + 20));
 
@@ -635,7 +635,7 @@ public partial class GameScript : MonoBehaviour {
                 BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T6").gameObject.transform.Find("T6x").gameObject.SetActive(false);
             }
 
-            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation) as GameObject;
+            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation);
             Text.transform.SetParent(BoxC.transform.Find("BG").transform, false);
             Text.transform.position = new Vector2(vT6.transform.position.x, (vT6.transform.position.y + 20));
 
@@ -695,7 +695,7 @@ public partial class GameScript : MonoBehaviour {
                 BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T7").gameObject.transform.Find("T7x").gameObject.SetActive(false);
             }
 
-            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation) as GameObject;
+            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation);
             Text.transform.SetParent(BoxC.transform.Find("BG").transform, false);
             Text.transform.position = new Vector2(vT7.transform.position.x, (vT7.transform.position.y + 20));
 
@@ -755,7 +755,7 @@ public partial class GameScript : MonoBehaviour {
                 BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T8").gameObject.transform.Find("T8x").gameObject.SetActive(false);
             }
 
-            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation) as GameObject;
+            GameObject Text = Instantiate(Text_Resource, new Vector3(0, 0, 0), transform.rotation);
             Text.transform.SetParent(BoxC.transform.Find("BG").transform, false);
             Text.transform.position = new Vector2(vT8.transform.position.x, (vT8.transform.position.y + 20));
 

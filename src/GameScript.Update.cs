@@ -55,11 +55,9 @@ public partial class GameScript : MonoBehaviour {
 		
 		S_LV.GetComponent<Text>().text = "Lv." + nVar.PLV;
 		S_MP.GetComponent<Text>().text = nVar.PMP.ToString("F0")+" / "+nVar.mPMP_Max.ToString("F0");
-		float S_MP_Value = (float)nVar.PMP/(float)nVar.mPMP_Max;
-		S_MP_Bar.fillAmount = S_MP_Value;
+		S_MP_Bar.fillAmount = nVar.PMP/nVar.mPMP_Max;
 		S_XP.GetComponent<Text>().text = nVar.PXP+" / "+nVar.PXP_Max;
-		float S_XP_Value = (float)nVar.PXP/(float)nVar.PXP_Max;
-		S_XP_Bar.fillAmount = S_XP_Value;
+		S_XP_Bar.fillAmount = (float)nVar.PXP/nVar.PXP_Max;
 		
 		ArrowA.GetComponent<Text>().text = nVar.ArrowA.ToString();
 		BottleG.GetComponent<Text>().text = nVar.BottleG.ToString();
@@ -139,16 +137,13 @@ public partial class GameScript : MonoBehaviour {
 		
 		Box_Gate.transform.Find("Box_TR").gameObject.transform.Find("D_LV").gameObject.GetComponent<Text> ().text = "Lv." + nVar.GLVR;
 		Box_Gate.transform.Find("Box_TR").gameObject.transform.Find("Level").gameObject.GetComponent<Text> ().text = nVar.GLV + " / 100";
-		float TempLV = (float)nVar.GLV/ (float)100;
-		Box_Gate.transform.Find("Box_TR").gameObject.transform.Find("Level_BG").gameObject.transform.Find("Level_Bar").gameObject.GetComponent<Image> ().fillAmount = TempLV;
+		Box_Gate.transform.Find("Box_TR").gameObject.transform.Find("Level_BG").gameObject.transform.Find("Level_Bar").gameObject.GetComponent<Image> ().fillAmount = nVar.GLV/100f;
 		Box_Gate.transform.Find("Box_TR").gameObject.transform.Find("Wave").gameObject.GetComponent<Text> ().text = nVar.GLVC + " / " + nVar.GLVC_Max;
-		float TempLVC = (float)nVar.GLVC/ (float)nVar.GLVC_Max;
-		Box_Gate.transform.Find("Box_TR").gameObject.transform.Find("Wave_BG").gameObject.transform.Find("Wave_Bar").gameObject.GetComponent<Image> ().fillAmount = TempLVC;
+		Box_Gate.transform.Find("Box_TR").gameObject.transform.Find("Wave_BG").gameObject.transform.Find("Wave_Bar").gameObject.GetComponent<Image> ().fillAmount = (float)nVar.GLVC/nVar.GLVC_Max;
 
 
 		C_HP.GetComponent<Text>().text = (int)nVar.C_HP + " / " + (int)nVar.mC_HP_Max;
-		float sX = (float)nVar.C_HP / (float)nVar.mC_HP_Max;
-		C_HP_Bar.fillAmount = sX;
+		C_HP_Bar.fillAmount = nVar.C_HP / nVar.mC_HP_Max;
 
 		if (nVar.C_HP <= 0 && !nVar.Game_Over && !nVar.Game_Win) {
 			nVar.Game_Over = true;
@@ -161,8 +156,7 @@ public partial class GameScript : MonoBehaviour {
 			Box_Enemy.SetActive(true);
 			E_Name.GetComponent<Text>().text = nVar.E_Name;
 			E_HP.GetComponent<Text>().text = nVar.E_HP + " / " + nVar.E_HP_Max;
-			float Eo = (float)nVar.E_HP / (float)nVar.E_HP_Max;
-			E_HP_Bar.fillAmount = Eo;
+			E_HP_Bar.fillAmount = (float)nVar.E_HP / nVar.E_HP_Max;
 			Box_Enemy.SetActive(true);
 			if (nVar.E_Status == false) {
 				nVar.E_Status = true;
