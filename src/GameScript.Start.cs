@@ -396,21 +396,13 @@ public partial class GameScript : MonoBehaviour
 
         StartCoroutine(SetBar());
 
-        Image BGBar_T1 = BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("vT1").gameObject.transform.Find("Bar").gameObject.GetComponent<Image>();
         Image BG_T1 = BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("vT1").gameObject.transform.Find("BGBar").gameObject.GetComponent<Image>();
-        Image BGBar_T2 = BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("vT2").gameObject.transform.Find("Bar").gameObject.GetComponent<Image>();
         Image BG_T2 = BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("vT2").gameObject.transform.Find("BGBar").gameObject.GetComponent<Image>();
-        Image BGBar_T3 = BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("vT3").gameObject.transform.Find("Bar").gameObject.GetComponent<Image>();
         Image BG_T3 = BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("vT3").gameObject.transform.Find("BGBar").gameObject.GetComponent<Image>();
-        Image BGBar_T4 = BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("vT4").gameObject.transform.Find("Bar").gameObject.GetComponent<Image>();
         Image BG_T4 = BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("vT4").gameObject.transform.Find("BGBar").gameObject.GetComponent<Image>();
-        Image BGBar_T5 = BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("vT5").gameObject.transform.Find("Bar").gameObject.GetComponent<Image>();
         Image BG_T5 = BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("vT5").gameObject.transform.Find("BGBar").gameObject.GetComponent<Image>();
-        Image BGBar_T6 = BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("vT6").gameObject.transform.Find("Bar").gameObject.GetComponent<Image>();
         Image BG_T6 = BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("vT6").gameObject.transform.Find("BGBar").gameObject.GetComponent<Image>();
-        Image BGBar_T7 = BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("vT7").gameObject.transform.Find("Bar").gameObject.GetComponent<Image>();
         Image BG_T7 = BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("vT7").gameObject.transform.Find("BGBar").gameObject.GetComponent<Image>();
-        Image BGBar_T8 = BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("vT8").gameObject.transform.Find("Bar").gameObject.GetComponent<Image>();
         Image BG_T8 = BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("vT8").gameObject.transform.Find("BGBar").gameObject.GetComponent<Image>();
 
         GameObject T1x = BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T1").gameObject.transform.Find("T1x").gameObject;

@@ -100,7 +100,6 @@ public partial class GameScript : MonoBehaviour
     public GameObject T8;
     public GameObject Text_Resource;
     string BType;
-    Color BColor;
     int addResource;
     Color Color_Resource_Text;
 
