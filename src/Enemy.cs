@@ -590,8 +590,8 @@ public class Enemy : MonoBehaviour
             GameObject eSkin = Enemy.transform.Find(eName).gameObject;
             eSkin.SetActive(true);
 
-            GameObject Menu = eSkin.transform.Find("Enemy_Move").gameObject;
-            Menu.GetComponent<SpriteRenderer>().sortingOrder = 0 - nL;
+            GameObject Move = eSkin.transform.Find("Enemy_Move").gameObject;
+            Move.GetComponent<SpriteRenderer>().sortingOrder = 0 - nL;
             GameObject Attack = eSkin.transform.Find("Enemy_Attack").gameObject;
             Attack.GetComponent<SpriteRenderer>().sortingOrder = 0 - (nL + 1);
             GameObject Death = eSkin.transform.Find("Enemy_Death").gameObject;

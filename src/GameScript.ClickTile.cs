@@ -29,13 +29,13 @@ public partial class GameScript : MonoBehaviour
             return barColor;
         }
 
-        GameObject Q1 = QBox.transform.Find("Buy").gameObject;
-        GameObject Q2 = QBox.transform.Find("Build").gameObject;
-        GameObject Q3 = QBox.transform.Find("Demolish").gameObject;
+        GameObject QBoxBuy = QBox.transform.Find("Buy").gameObject;
+        GameObject QBoxBuild = QBox.transform.Find("Build").gameObject;
+        GameObject QBoxDemolish = QBox.transform.Find("Demolish").gameObject;
 
-        GameObject Q1W = QBox.transform.Find("Buy").gameObject.transform.Find("L").gameObject.transform.Find("Wood").gameObject.transform.Find("Text").gameObject;
-        GameObject Q1G = QBox.transform.Find("Buy").gameObject.transform.Find("L").gameObject.transform.Find("Gold").gameObject.transform.Find("Text").gameObject;
-        GameObject Q3G = QBox.transform.Find("Demolish").gameObject.transform.Find("L").gameObject.transform.Find("Gold").gameObject.transform.Find("Text").gameObject;
+        GameObject QBoxBuyWood = QBox.transform.Find("Buy").gameObject.transform.Find("L").gameObject.transform.Find("Wood").gameObject.transform.Find("Text").gameObject;
+        GameObject QBoxBuyGold = QBox.transform.Find("Buy").gameObject.transform.Find("L").gameObject.transform.Find("Gold").gameObject.transform.Find("Text").gameObject;
+        GameObject QBoxDemolishGold = QBox.transform.Find("Demolish").gameObject.transform.Find("L").gameObject.transform.Find("Gold").gameObject.transform.Find("Text").gameObject;
 
         Image QvT1B = BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("vT1").gameObject.transform.Find("Bar").gameObject.GetComponent<Image>();
         Image QvT1GB = BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("vT1").gameObject.transform.Find("BGBar").gameObject.GetComponent<Image>();
@@ -59,17 +59,17 @@ public partial class GameScript : MonoBehaviour
             nVar.TS = EventSystem.current.currentSelectedGameObject.name;
             if (nVar.T1 == "L")
             {
-                Q1.SetActive(true);
-                Q1.transform.position = new Vector2(vT1.transform.position.x, vT1.transform.position.y + 20f);
-                Q1W.GetComponent<Text>().text = "100";
-                Q1G.GetComponent<Text>().text = "100";
+                QBoxBuy.SetActive(true);
+                QBoxBuy.transform.position = new Vector2(vT1.transform.position.x, vT1.transform.position.y + 20f);
+                QBoxBuyWood.GetComponent<Text>().text = "100";
+                QBoxBuyGold.GetComponent<Text>().text = "100";
                 QvT1GB.fillAmount = 0f;
                 return;
             }
             if (nVar.T1 == "")
             {
-                Q2.SetActive(true);
-                Q2.transform.position = new Vector2(vT1.transform.position.x, vT1.transform.position.y + 20f);
+                QBoxBuild.SetActive(true);
+                QBoxBuild.transform.position = new Vector2(vT1.transform.position.x, vT1.transform.position.y + 20f);
                 QvT1GB.fillAmount = 0f;
                 return;
             }
@@ -84,17 +84,17 @@ public partial class GameScript : MonoBehaviour
             nVar.TS = EventSystem.current.currentSelectedGameObject.name;
             if (nVar.T2 == "L")
             {
-                Q1.SetActive(true);
-                Q1.transform.position = new Vector2(vT2.transform.position.x, vT2.transform.position.y + 20f);
-                Q1W.GetComponent<Text>().text = "150";
-                Q1G.GetComponent<Text>().text = "100";
+                QBoxBuy.SetActive(true);
+                QBoxBuy.transform.position = new Vector2(vT2.transform.position.x, vT2.transform.position.y + 20f);
+                QBoxBuyWood.GetComponent<Text>().text = "150";
+                QBoxBuyGold.GetComponent<Text>().text = "100";
                 QvT2GB.fillAmount = 0f;
                 return;
             }
             if (nVar.T2 == "")
             {
-                Q2.SetActive(true);
-                Q2.transform.position = new Vector2(vT2.transform.position.x, vT2.transform.position.y + 20f);
+                QBoxBuild.SetActive(true);
+                QBoxBuild.transform.position = new Vector2(vT2.transform.position.x, vT2.transform.position.y + 20f);
                 QvT2GB.fillAmount = 0f;
                 return;
             }
@@ -109,17 +109,17 @@ public partial class GameScript : MonoBehaviour
             nVar.TS = EventSystem.current.currentSelectedGameObject.name;
             if (nVar.T3 == "L")
             {
-                Q1.SetActive(true);
-                Q1.transform.position = new Vector2(vT3.transform.position.x, vT3.transform.position.y + 20f);
-                Q1W.GetComponent<Text>().text = "400";
-                Q1G.GetComponent<Text>().text = "250";
+                QBoxBuy.SetActive(true);
+                QBoxBuy.transform.position = new Vector2(vT3.transform.position.x, vT3.transform.position.y + 20f);
+                QBoxBuyWood.GetComponent<Text>().text = "400";
+                QBoxBuyGold.GetComponent<Text>().text = "250";
                 QvT3GB.fillAmount = 0f;
                 return;
             }
             if (nVar.T3 == "")
             {
-                Q2.SetActive(true);
-                Q2.transform.position = new Vector2(vT3.transform.position.x, vT3.transform.position.y + 20f);
+                QBoxBuild.SetActive(true);
+                QBoxBuild.transform.position = new Vector2(vT3.transform.position.x, vT3.transform.position.y + 20f);
                 QvT3GB.fillAmount = 0f;
                 return;
             }
@@ -134,17 +134,17 @@ public partial class GameScript : MonoBehaviour
             nVar.TS = EventSystem.current.currentSelectedGameObject.name;
             if (nVar.T4 == "L")
             {
-                Q1.SetActive(true);
-                Q1.transform.position = new Vector2(vT4.transform.position.x, vT4.transform.position.y + 20f);
-                Q1W.GetComponent<Text>().text = "800";
-                Q1G.GetComponent<Text>().text = "500";
+                QBoxBuy.SetActive(true);
+                QBoxBuy.transform.position = new Vector2(vT4.transform.position.x, vT4.transform.position.y + 20f);
+                QBoxBuyWood.GetComponent<Text>().text = "800";
+                QBoxBuyGold.GetComponent<Text>().text = "500";
                 QvT4GB.fillAmount = 0f;
                 return;
             }
             if (nVar.T4 == "")
             {
-                Q2.SetActive(true);
-                Q2.transform.position = new Vector2(vT4.transform.position.x, vT4.transform.position.y + 20f);
+                QBoxBuild.SetActive(true);
+                QBoxBuild.transform.position = new Vector2(vT4.transform.position.x, vT4.transform.position.y + 20f);
                 QvT4GB.fillAmount = 0f;
                 return;
             }
@@ -159,17 +159,17 @@ public partial class GameScript : MonoBehaviour
             nVar.TS = EventSystem.current.currentSelectedGameObject.name;
             if (nVar.T5 == "L")
             {
-                Q1.SetActive(true);
-                Q1.transform.position = new Vector2(vT5.transform.position.x, vT5.transform.position.y + 20f);
-                Q1W.GetComponent<Text>().text = "1200";
-                Q1G.GetComponent<Text>().text = "750";
+                QBoxBuy.SetActive(true);
+                QBoxBuy.transform.position = new Vector2(vT5.transform.position.x, vT5.transform.position.y + 20f);
+                QBoxBuyWood.GetComponent<Text>().text = "1200";
+                QBoxBuyGold.GetComponent<Text>().text = "750";
                 QvT5GB.fillAmount = 0f;
                 return;
             }
             if (nVar.T5 == "")
             {
-                Q2.SetActive(true);
-                Q2.transform.position = new Vector2(vT5.transform.position.x, vT5.transform.position.y + 20f);
+                QBoxBuild.SetActive(true);
+                QBoxBuild.transform.position = new Vector2(vT5.transform.position.x, vT5.transform.position.y + 20f);
                 QvT5GB.fillAmount = 0f;
                 return;
             }
@@ -184,17 +184,17 @@ public partial class GameScript : MonoBehaviour
             nVar.TS = EventSystem.current.currentSelectedGameObject.name;
             if (nVar.T6 == "L")
             {
-                Q1.SetActive(true);
-                Q1.transform.position = new Vector2(vT6.transform.position.x, vT6.transform.position.y + 20f);
-                Q1W.GetComponent<Text>().text = "1600";
-                Q1G.GetComponent<Text>().text = "1000";
+                QBoxBuy.SetActive(true);
+                QBoxBuy.transform.position = new Vector2(vT6.transform.position.x, vT6.transform.position.y + 20f);
+                QBoxBuyWood.GetComponent<Text>().text = "1600";
+                QBoxBuyGold.GetComponent<Text>().text = "1000";
                 QvT6GB.fillAmount = 0f;
                 return;
             }
             if (nVar.T6 == "")
             {
-                Q2.SetActive(true);
-                Q2.transform.position = new Vector2(vT6.transform.position.x, vT6.transform.position.y + 20f);
+                QBoxBuild.SetActive(true);
+                QBoxBuild.transform.position = new Vector2(vT6.transform.position.x, vT6.transform.position.y + 20f);
                 QvT6GB.fillAmount = 0f;
                 return;
             }
@@ -209,17 +209,17 @@ public partial class GameScript : MonoBehaviour
             nVar.TS = EventSystem.current.currentSelectedGameObject.name;
             if (nVar.T7 == "L")
             {
-                Q1.SetActive(true);
-                Q1.transform.position = new Vector2(vT7.transform.position.x, vT7.transform.position.y + 20f);
-                Q1W.GetComponent<Text>().text = "2000";
-                Q1G.GetComponent<Text>().text = "1250";
+                QBoxBuy.SetActive(true);
+                QBoxBuy.transform.position = new Vector2(vT7.transform.position.x, vT7.transform.position.y + 20f);
+                QBoxBuyWood.GetComponent<Text>().text = "2000";
+                QBoxBuyGold.GetComponent<Text>().text = "1250";
                 QvT7GB.fillAmount = 0f;
                 return;
             }
             if (nVar.T7 == "")
             {
-                Q2.SetActive(true);
-                Q2.transform.position = new Vector2(vT7.transform.position.x, vT7.transform.position.y + 20f);
+                QBoxBuild.SetActive(true);
+                QBoxBuild.transform.position = new Vector2(vT7.transform.position.x, vT7.transform.position.y + 20f);
                 QvT7GB.fillAmount = 0f;
                 return;
             }
@@ -234,17 +234,17 @@ public partial class GameScript : MonoBehaviour
             nVar.TS = EventSystem.current.currentSelectedGameObject.name;
             if (nVar.T8 == "L")
             {
-                Q1.SetActive(true);
-                Q1.transform.position = new Vector2(vT8.transform.position.x, vT8.transform.position.y + 20f);
-                Q1W.GetComponent<Text>().text = "2400";
-                Q1G.GetComponent<Text>().text = "1500";
+                QBoxBuy.SetActive(true);
+                QBoxBuy.transform.position = new Vector2(vT8.transform.position.x, vT8.transform.position.y + 20f);
+                QBoxBuyWood.GetComponent<Text>().text = "2400";
+                QBoxBuyGold.GetComponent<Text>().text = "1500";
                 QvT8GB.fillAmount = 0f;
                 return;
             }
             if (nVar.T8 == "")
             {
-                Q2.SetActive(true);
-                Q2.transform.position = new Vector2(vT8.transform.position.x, vT8.transform.position.y + 20f);
+                QBoxBuild.SetActive(true);
+                QBoxBuild.transform.position = new Vector2(vT8.transform.position.x, vT8.transform.position.y + 20f);
                 QvT8GB.fillAmount = 0f;
                 return;
             }
@@ -256,9 +256,9 @@ public partial class GameScript : MonoBehaviour
         }
         if (EventSystem.current.currentSelectedGameObject.name == "XBuy" || EventSystem.current.currentSelectedGameObject.name == "XBuild" || EventSystem.current.currentSelectedGameObject.name == "XDemolish")
         {
-            Q1.SetActive(false);
-            Q2.SetActive(false);
-            Q3.SetActive(false);
+            QBoxBuy.SetActive(false);
+            QBoxBuild.SetActive(false);
+            QBoxDemolish.SetActive(false);
         }
         if (EventSystem.current.currentSelectedGameObject.name == "BLand")
         {
@@ -268,7 +268,7 @@ public partial class GameScript : MonoBehaviour
                 nVar.Gold -= 100;
                 nVar.T1 = "";
                 nVar.Sound_Coin = 1;
-                Q1.SetActive(false);
+                QBoxBuy.SetActive(false);
             }
             else if (nVar.TS == "T1")
             {
@@ -280,7 +280,7 @@ public partial class GameScript : MonoBehaviour
                 nVar.Gold -= 100;
                 nVar.T2 = "";
                 nVar.Sound_Coin = 1;
-                Q1.SetActive(false);
+                QBoxBuy.SetActive(false);
             }
             else if (nVar.TS == "T2")
             {
@@ -292,7 +292,7 @@ public partial class GameScript : MonoBehaviour
                 nVar.Gold -= 250;
                 nVar.T3 = "";
                 nVar.Sound_Coin = 1;
-                Q1.SetActive(false);
+                QBoxBuy.SetActive(false);
             }
             else if (nVar.TS == "T3")
             {
@@ -304,7 +304,7 @@ public partial class GameScript : MonoBehaviour
                 nVar.Gold -= 500;
                 nVar.T4 = "";
                 nVar.Sound_Coin = 1;
-                Q1.SetActive(false);
+                QBoxBuy.SetActive(false);
             }
             else if (nVar.TS == "T4")
             {
@@ -316,7 +316,7 @@ public partial class GameScript : MonoBehaviour
                 nVar.Gold -= 750;
                 nVar.T5 = "";
                 nVar.Sound_Coin = 1;
-                Q1.SetActive(false);
+                QBoxBuy.SetActive(false);
             }
             else if (nVar.TS == "T5")
             {
@@ -328,7 +328,7 @@ public partial class GameScript : MonoBehaviour
                 nVar.Gold -= 1000;
                 nVar.T6 = "";
                 nVar.Sound_Coin = 1;
-                Q1.SetActive(false);
+                QBoxBuy.SetActive(false);
             }
             else if (nVar.TS == "T6")
             {
@@ -340,7 +340,7 @@ public partial class GameScript : MonoBehaviour
                 nVar.Gold -= 1250;
                 nVar.T7 = "";
                 nVar.Sound_Coin = 1;
-                Q1.SetActive(false);
+                QBoxBuy.SetActive(false);
             }
             else if (nVar.TS == "T7")
             {
@@ -352,7 +352,7 @@ public partial class GameScript : MonoBehaviour
                 nVar.Gold -= 1500;
                 nVar.T8 = "";
                 nVar.Sound_Coin = 1;
-                Q1.SetActive(false);
+                QBoxBuy.SetActive(false);
             }
             else if (nVar.TS == "T8")
             {
@@ -362,58 +362,58 @@ public partial class GameScript : MonoBehaviour
         if (EventSystem.current.currentSelectedGameObject.name == "T1x")
         {
             nVar.TS = "T1";
-            Q3.SetActive(true);
-            Q3.transform.position = new Vector2(vT1.transform.position.x, vT1.transform.position.y + 20f);
-            Q3G.GetComponent<Text>().text = "100";
+            QBoxDemolish.SetActive(true);
+            QBoxDemolish.transform.position = new Vector2(vT1.transform.position.x, vT1.transform.position.y + 20f);
+            QBoxDemolishGold.GetComponent<Text>().text = "100";
         }
         else if (EventSystem.current.currentSelectedGameObject.name == "T2x")
         {
             nVar.TS = "T2";
-            Q3.SetActive(true);
-            Q3.transform.position = new Vector2(vT2.transform.position.x, vT2.transform.position.y + 20f);
-            Q3G.GetComponent<Text>().text = "100";
+            QBoxDemolish.SetActive(true);
+            QBoxDemolish.transform.position = new Vector2(vT2.transform.position.x, vT2.transform.position.y + 20f);
+            QBoxDemolishGold.GetComponent<Text>().text = "100";
         }
         else if (EventSystem.current.currentSelectedGameObject.name == "T3x")
         {
             nVar.TS = "T3";
-            Q3.SetActive(true);
-            Q3.transform.position = new Vector2(vT3.transform.position.x, vT3.transform.position.y + 20f);
-            Q3G.GetComponent<Text>().text = "100";
+            QBoxDemolish.SetActive(true);
+            QBoxDemolish.transform.position = new Vector2(vT3.transform.position.x, vT3.transform.position.y + 20f);
+            QBoxDemolishGold.GetComponent<Text>().text = "100";
         }
         else if (EventSystem.current.currentSelectedGameObject.name == "T4x")
         {
             nVar.TS = "T4";
-            Q3.SetActive(true);
-            Q3.transform.position = new Vector2(vT4.transform.position.x, vT4.transform.position.y + 20f);
-            Q3G.GetComponent<Text>().text = "100";
+            QBoxDemolish.SetActive(true);
+            QBoxDemolish.transform.position = new Vector2(vT4.transform.position.x, vT4.transform.position.y + 20f);
+            QBoxDemolishGold.GetComponent<Text>().text = "100";
         }
         else if (EventSystem.current.currentSelectedGameObject.name == "T5x")
         {
             nVar.TS = "T5";
-            Q3.SetActive(true);
-            Q3.transform.position = new Vector2(vT5.transform.position.x, vT5.transform.position.y + 20f);
-            Q3G.GetComponent<Text>().text = "100";
+            QBoxDemolish.SetActive(true);
+            QBoxDemolish.transform.position = new Vector2(vT5.transform.position.x, vT5.transform.position.y + 20f);
+            QBoxDemolishGold.GetComponent<Text>().text = "100";
         }
         else if (EventSystem.current.currentSelectedGameObject.name == "T6x")
         {
             nVar.TS = "T6";
-            Q3.SetActive(true);
-            Q3.transform.position = new Vector2(vT6.transform.position.x, vT6.transform.position.y + 20f);
-            Q3G.GetComponent<Text>().text = "100";
+            QBoxDemolish.SetActive(true);
+            QBoxDemolish.transform.position = new Vector2(vT6.transform.position.x, vT6.transform.position.y + 20f);
+            QBoxDemolishGold.GetComponent<Text>().text = "100";
         }
         else if (EventSystem.current.currentSelectedGameObject.name == "T7x")
         {
             nVar.TS = "T7";
-            Q3.SetActive(true);
-            Q3.transform.position = new Vector2(vT7.transform.position.x, vT7.transform.position.y + 20f);
-            Q3G.GetComponent<Text>().text = "100";
+            QBoxDemolish.SetActive(true);
+            QBoxDemolish.transform.position = new Vector2(vT7.transform.position.x, vT7.transform.position.y + 20f);
+            QBoxDemolishGold.GetComponent<Text>().text = "100";
         }
         else if (EventSystem.current.currentSelectedGameObject.name == "T8x")
         {
             nVar.TS = "T8";
-            Q3.SetActive(true);
-            Q3.transform.position = new Vector2(vT8.transform.position.x, vT8.transform.position.y + 20f);
-            Q3G.GetComponent<Text>().text = "100";
+            QBoxDemolish.SetActive(true);
+            QBoxDemolish.transform.position = new Vector2(vT8.transform.position.x, vT8.transform.position.y + 20f);
+            QBoxDemolishGold.GetComponent<Text>().text = "100";
         }
         if (EventSystem.current.currentSelectedGameObject.name == "BDemolish")
         {
@@ -423,7 +423,7 @@ public partial class GameScript : MonoBehaviour
                 nVar.T1 = "";
                 nVar.T1R = false;
                 nVar.T1_Bar = 0f;
-                Q3.SetActive(false);
+                QBoxDemolish.SetActive(false);
 
                 BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T1").gameObject.transform.Find("T1x").gameObject.SetActive(false);
 
@@ -440,7 +440,7 @@ public partial class GameScript : MonoBehaviour
                 nVar.T2 = "";
                 nVar.T2R = false;
                 nVar.T2_Bar = 0f;
-                Q3.SetActive(false);
+                QBoxDemolish.SetActive(false);
 
                 BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T2").gameObject.transform.Find("T2x").gameObject.SetActive(false);
 
@@ -457,7 +457,7 @@ public partial class GameScript : MonoBehaviour
                 nVar.T3 = "";
                 nVar.T3R = false;
                 nVar.T3_Bar = 0f;
-                Q3.SetActive(false);
+                QBoxDemolish.SetActive(false);
 
                 BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T3").gameObject.transform.Find("T3x").gameObject.SetActive(false);
 
@@ -474,7 +474,7 @@ public partial class GameScript : MonoBehaviour
                 nVar.T4 = "";
                 nVar.T4R = false;
                 nVar.T4_Bar = 0f;
-                Q3.SetActive(false);
+                QBoxDemolish.SetActive(false);
 
                 BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T4").gameObject.transform.Find("T4x").gameObject.SetActive(false);
 
@@ -491,7 +491,7 @@ public partial class GameScript : MonoBehaviour
                 nVar.T5 = "";
                 nVar.T5R = false;
                 nVar.T5_Bar = 0f;
-                Q3.SetActive(false);
+                QBoxDemolish.SetActive(false);
 
                 BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T5").gameObject.transform.Find("T5x").gameObject.SetActive(false);
 
@@ -508,7 +508,7 @@ public partial class GameScript : MonoBehaviour
                 nVar.T6 = "";
                 nVar.T6R = false;
                 nVar.T6_Bar = 0f;
-                Q3.SetActive(false);
+                QBoxDemolish.SetActive(false);
 
                 BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T6").gameObject.transform.Find("T6x").gameObject.SetActive(false);
 
@@ -525,7 +525,7 @@ public partial class GameScript : MonoBehaviour
                 nVar.T7 = "";
                 nVar.T7R = false;
                 nVar.T7_Bar = 0f;
-                Q3.SetActive(false);
+                QBoxDemolish.SetActive(false);
 
                 BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T7").gameObject.transform.Find("T7x").gameObject.SetActive(false);
 
@@ -542,7 +542,7 @@ public partial class GameScript : MonoBehaviour
                 nVar.T8 = "";
                 nVar.T8R = false;
                 nVar.T8_Bar = 0f;
-                Q3.SetActive(false);
+                QBoxDemolish.SetActive(false);
 
                 BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T8").gameObject.transform.Find("T8x").gameObject.SetActive(false);
 
@@ -633,7 +633,7 @@ public partial class GameScript : MonoBehaviour
                     BoxC.transform.Find("BG").gameObject.transform.Find("Center").gameObject.transform.Find("T8").gameObject.transform.Find("T8x").gameObject.SetActive(true);
                 }
                 Sound_Build.Play();
-                Q2.SetActive(false);
+                QBoxBuild.SetActive(false);
             }
         }
         if (EventSystem.current.currentSelectedGameObject.name == "BuyAA")

@@ -380,10 +380,10 @@ public partial class GameScript : MonoBehaviour
 
         StartTip.SetActive(true);
         BoxC.SetActive(false);
-        GameObject QBox_Buy = QBox.transform.Find("Buy").gameObject;
-        GameObject QBox_Build = QBox.transform.Find("Build").gameObject;
-        QBox_Buy.SetActive(false);
-        QBox_Build.SetActive(false);
+        GameObject QBoxBuy = QBox.transform.Find("Buy").gameObject;
+        GameObject QBoxBuild = QBox.transform.Find("Build").gameObject;
+        QBoxBuy.SetActive(false);
+        QBoxBuild.SetActive(false);
         Panel_Status.SetActive(false);
         Panel_Skill.SetActive(false);
         Panel_Craft.SetActive(false);

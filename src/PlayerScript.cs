@@ -385,11 +385,11 @@ public class PlayerScript : MonoBehaviour
             if (nVar.PLV_Effect == 1)
             {
                 nVar.PLV_Effect = 0;
-                GameObject newFire = Instantiate(LevelupEffect, new Vector3(0, 0, 0), transform.rotation);
-                newFire.transform.SetParent(GameObject.Find("Player").transform, false);
-                newFire.GetComponent<SpriteRenderer>().sortingOrder = 1;
-                newFire.transform.position = new Vector2(Player.transform.position.x - 10, Player.transform.position.y - 15);
-                Destroy(newFire, 2);
+                GameObject newLevelupEffect = Instantiate(LevelupEffect, new Vector3(0, 0, 0), transform.rotation);
+                newLevelupEffect.transform.SetParent(GameObject.Find("Player").transform, false);
+                newLevelupEffect.GetComponent<SpriteRenderer>().sortingOrder = 1;
+                newLevelupEffect.transform.position = new Vector2(Player.transform.position.x - 10, Player.transform.position.y - 15);
+                Destroy(newLevelupEffect, 2);
             }
 
             if (nVar.PMP < nVar.mPMP_Max && nVar.P_Mana > 0 && nVar.Game_Over == false)
@@ -639,14 +639,14 @@ public class PlayerScript : MonoBehaviour
         {
             nVar.UseG--;
 
-            int I_TextCur = Mathf.CeilToInt(nVar.mC_HP_Max / 20.0f);
-            nVar.C_HP = nVar.C_HP + I_TextCur;
+            int HealAmount = Mathf.CeilToInt(nVar.mC_HP_Max / 20.0f);
+            nVar.C_HP = nVar.C_HP + HealAmount;
             if (nVar.C_HP > nVar.mC_HP_Max) { nVar.C_HP = nVar.mC_HP_Max; }
             GameObject text = Instantiate(TextDamage, new Vector3(0, 0, 0), transform.rotation);
             text.transform.SetParent(GameObject.Find("Text_Damage_Store").transform, false);
             text.transform.position = new Vector2(Warrior.transform.position.x - 60, Warrior.transform.position.y + 50);
             GameObject G_text = text.transform.Find("Text_Red").gameObject;
-            G_text.GetComponent<Text>().text = "+ " + I_TextCur;
+            G_text.GetComponent<Text>().text = "+ " + HealAmount;
             G_text.GetComponent<Text>().color = new Color(0.3f, 0.8f, 0.0f, 1.0f);
             Destroy(text, 0.7f);
 

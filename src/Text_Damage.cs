@@ -9,8 +9,8 @@ public class Text_Damage : MonoBehaviour
         {
             if(TextDamage.transform.localScale.x < 1)
             {
-                float UpData = TextDamage.transform.localScale.x + 3 * Time.deltaTime;
-                TextDamage.transform.localScale = new Vector3(UpData,UpData,UpData);
+                float Scale = TextDamage.transform.localScale.x + 3 * Time.deltaTime;
+                TextDamage.transform.localScale = new Vector3(Scale,Scale,Scale);
             }
             TextDamage.transform.position = new Vector2(TextDamage.transform.position.x + 1 * Time.deltaTime,TextDamage.transform.position.y + 200 * Time.deltaTime);
         }
