@@ -87,13 +87,13 @@ public partial class GameScript : MonoBehaviour {
                 nVar.T2_Bar = nVar.T2_Bar + WoodBonus + nVar.Wood_Lv * WoodLvBonus;
             } else if(nVar.T2 == "F")
             {
-                nVar.T2_Bar = nVar.T2_Bar + FoodBonus + nVar.Food_Lv * FoodLvBonus; ;
+                nVar.T2_Bar = nVar.T2_Bar + FoodBonus + nVar.Food_Lv * FoodLvBonus;
             } else if(nVar.T2 == "M")
             {
-                nVar.T2_Bar = nVar.T2_Bar + OreBonus + nVar.Ore_Lv * OreLvBonus; ;
+                nVar.T2_Bar = nVar.T2_Bar + OreBonus + nVar.Ore_Lv * OreLvBonus;
             } else if(nVar.T2 == "C")
             {
-                nVar.T2_Bar = nVar.T2_Bar + GoldBonus + nVar.Gold_Lv * GoldLvBonus; ;
+                nVar.T2_Bar = nVar.T2_Bar + GoldBonus + nVar.Gold_Lv * GoldLvBonus;
             }
         }
         if (nVar.T3R == true)
@@ -120,15 +120,15 @@ public partial class GameScript : MonoBehaviour {
             }
             else if (nVar.T4 == "F")
             {
-                nVar.T4_Bar = nVar.T4_Bar + FoodBonus + nVar.Food_Lv * FoodLvBonus; ;
+                nVar.T4_Bar = nVar.T4_Bar + FoodBonus + nVar.Food_Lv * FoodLvBonus;
             }
             else if (nVar.T4 == "M")
             {
-                nVar.T4_Bar = nVar.T4_Bar + OreBonus + nVar.Ore_Lv * OreLvBonus; ;
+                nVar.T4_Bar = nVar.T4_Bar + OreBonus + nVar.Ore_Lv * OreLvBonus;
             }
             else if (nVar.T4 == "C")
             {
-                nVar.T4_Bar = nVar.T4_Bar + GoldBonus + nVar.Gold_Lv * GoldLvBonus; ;
+                nVar.T4_Bar = nVar.T4_Bar + GoldBonus + nVar.Gold_Lv * GoldLvBonus;
             }
         }
         if (nVar.T5R == true)
@@ -139,15 +139,15 @@ public partial class GameScript : MonoBehaviour {
             }
             else if (nVar.T5 == "F")
             {
-                nVar.T5_Bar = nVar.T5_Bar + FoodBonus + nVar.Food_Lv * FoodLvBonus; ;
+                nVar.T5_Bar = nVar.T5_Bar + FoodBonus + nVar.Food_Lv * FoodLvBonus;
             }
             else if (nVar.T5 == "M")
             {
-                nVar.T5_Bar = nVar.T5_Bar + OreBonus + nVar.Ore_Lv * OreLvBonus; ;
+                nVar.T5_Bar = nVar.T5_Bar + OreBonus + nVar.Ore_Lv * OreLvBonus;
             }
             else if (nVar.T5 == "C")
             {
-                nVar.T5_Bar = nVar.T5_Bar + GoldBonus + nVar.Gold_Lv * GoldLvBonus; ;
+                nVar.T5_Bar = nVar.T5_Bar + GoldBonus + nVar.Gold_Lv * GoldLvBonus;
             }
         }
         if (nVar.T6R == true)
@@ -158,15 +158,15 @@ public partial class GameScript : MonoBehaviour {
             }
             else if (nVar.T6 == "F")
             {
-                nVar.T6_Bar = nVar.T6_Bar + FoodBonus + nVar.Food_Lv * FoodLvBonus; ;
+                nVar.T6_Bar = nVar.T6_Bar + FoodBonus + nVar.Food_Lv * FoodLvBonus;
             }
             else if (nVar.T6 == "M")
             {
-                nVar.T6_Bar = nVar.T6_Bar + OreBonus + nVar.Ore_Lv * OreLvBonus; ;
+                nVar.T6_Bar = nVar.T6_Bar + OreBonus + nVar.Ore_Lv * OreLvBonus;
             }
             else if (nVar.T6 == "C")
             {
-                nVar.T6_Bar = nVar.T6_Bar + GoldBonus + nVar.Gold_Lv * GoldLvBonus; ;
+                nVar.T6_Bar = nVar.T6_Bar + GoldBonus + nVar.Gold_Lv * GoldLvBonus;
             }
         }
         if (nVar.T7R == true)
@@ -177,15 +177,15 @@ public partial class GameScript : MonoBehaviour {
             }
             else if (nVar.T7 == "F")
             {
-                nVar.T7_Bar = nVar.T7_Bar + FoodBonus + nVar.Food_Lv * FoodLvBonus; ;
+                nVar.T7_Bar = nVar.T7_Bar + FoodBonus + nVar.Food_Lv * FoodLvBonus;
             }
             else if (nVar.T7 == "M")
             {
-                nVar.T7_Bar = nVar.T7_Bar + OreBonus + nVar.Ore_Lv * OreLvBonus; ;
+                nVar.T7_Bar = nVar.T7_Bar + OreBonus + nVar.Ore_Lv * OreLvBonus;
             }
             else if (nVar.T7 == "C")
             {
-                nVar.T7_Bar = nVar.T7_Bar + GoldBonus + nVar.Gold_Lv * GoldLvBonus; ;
+                nVar.T7_Bar = nVar.T7_Bar + GoldBonus + nVar.Gold_Lv * GoldLvBonus;
             }
         }
         if (nVar.T8R == true)
@@ -196,15 +196,15 @@ public partial class GameScript : MonoBehaviour {
             }
             else if (nVar.T8 == "F")
             {
-                nVar.T8_Bar = nVar.T8_Bar + FoodBonus + nVar.Food_Lv * FoodLvBonus; ;
+                nVar.T8_Bar = nVar.T8_Bar + FoodBonus + nVar.Food_Lv * FoodLvBonus;
             }
             else if (nVar.T8 == "M")
             {
-                nVar.T8_Bar = nVar.T8_Bar + OreBonus + nVar.Ore_Lv * OreLvBonus; ;
+                nVar.T8_Bar = nVar.T8_Bar + OreBonus + nVar.Ore_Lv * OreLvBonus;
             }
             else if (nVar.T8 == "C")
             {
-                nVar.T8_Bar = nVar.T8_Bar + GoldBonus + nVar.Gold_Lv * GoldLvBonus; ;
+                nVar.T8_Bar = nVar.T8_Bar + GoldBonus + nVar.Gold_Lv * GoldLvBonus;
             }
         }
 
