@@ -4,7 +4,6 @@ using UnityEngine;
 
 public partial class GameScript : MonoBehaviour
 {
-	//Set Gates Framework
 	private IEnumerator SetAnimationGate()
 	{
 		yield return new WaitForSeconds(1);

@@ -15,7 +15,7 @@ public partial class GameScript : MonoBehaviour
         }
         Canvas.GetComponent<CanvasScaler>().scaleFactor = Screen_Scale_Size;
 
-        ///// New Game
+        ///// Last Save
         if (GameScriptMenu.GameLoading == 1)
         {
             nVar.StartTip = 0;
@@ -132,7 +132,7 @@ public partial class GameScript : MonoBehaviour
             nVar.T8R = false;
             nVar.T8C = PlayerPrefs.GetInt("T8C");
         }
-        /////// Load Game
+        /////// Auto Save
         else if (GameScriptMenu.GameLoading == 10)
         {
             nVar.StartTip = 0;
@@ -250,7 +250,7 @@ public partial class GameScript : MonoBehaviour
             nVar.T8C = PlayerPrefs.GetInt("T8C_AS");
 
         }
-        else /// Value
+        else /// New Game
         {
             nVar.StartTip = 1;
             nVar.StartTip_ManageResources = 1;
@@ -434,11 +434,11 @@ public partial class GameScript : MonoBehaviour
         float Build_BGBar(string T)
         {
             float Result = 0.00f;
-            if (T == "S") /// สำหรับผู้เริ่มต้น
+            if (T == "S") /// Forest
             {
                 Result = 1;
             }
-            else if (T == "F") /// Forest
+            else if (T == "F") /// Farm
             {
                 Result = 1;
             }
@@ -446,7 +446,7 @@ public partial class GameScript : MonoBehaviour
             {
                 Result = 1;
             }
-            else if (T == "C") /// Dungeon
+            else if (T == "C") /// Market
             {
                 Result = 1;
             }
@@ -459,11 +459,11 @@ public partial class GameScript : MonoBehaviour
         bool Build_X(string T)
         {
             bool Result = false;
-            if (T == "S") /// สำหรับผู้เริ่มต้น
+            if (T == "S") /// Forest
             {
                 Result = true;
             }
-            else if (T == "F") /// Forest
+            else if (T == "F") /// Farm
             {
                 Result = true;
             }
@@ -471,7 +471,7 @@ public partial class GameScript : MonoBehaviour
             {
                 Result = true;
             }
-            else if (T == "C") /// Dungeon
+            else if (T == "C") /// Market
             {
                 Result = true;
             }
