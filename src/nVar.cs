@@ -373,21 +373,7 @@ public class nVar : MonoBehaviour
         }
         if (Sound_ETD1BOSS == 1)
         {
-            Sd_ETD1.Play();
-            Sd_ETD1.Play();
-            Sd_ETD1.Play();
-            Sd_ETD1.Play();
-            Sd_ETD1.Play();
-            Sd_ETD1.Play();
-            Sd_ETD1.Play();
-            Sd_ETD1.Play();
-            Sd_ETD1.Play();
-            Sd_ETD1.Play();
-            Sd_ETD1.Play();
-            Sd_ETD1.Play();
-            Sd_ETD1.Play();
-            Sd_ETD1.Play();
-            Sd_ETD1.Play();
+            Sd_ETD1BOSS.Play();
 
             Sound_ETD1BOSS = 0;
         }

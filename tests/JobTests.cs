@@ -455,6 +455,9 @@ public class JobTests : Play
         nVar.Sound_ThemeDay = 1;
         Engine.Step();
         Assert.False(Obj("Sd_ThemeNight").GetComponent<AudioSource>().isPlaying);
+        nVar.Sound_ETD1BOSS = 1;
+        Engine.Step();
+        Assert.True(Obj("Sd_ETD1BOSS").GetComponent<AudioSource>().isPlaying);
     }
 
     [Fact]
