@@ -606,7 +606,6 @@ public class EnemyScript : MonoBehaviour {
 			FrostCount = 0;
 		}
 		if (Frost == true && FrostCount > 0) {
-			ES = ES_Max - ES_Max * nVar.mAR;
 			FrostCount--;
 			StartCoroutine (SetActionFrost ());
 		} else {
@@ -620,7 +619,6 @@ public class EnemyScript : MonoBehaviour {
 				Enemy_Death.GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f, 1f);
 			}
 			Frost = false;
-			ES = ES_Max;
 		}
 	}
 

@@ -118,6 +118,32 @@ public class RuleTests : Play
     }
 
     [Fact]
+    public void FrostArrow_SlowsTheEnemyOnce_AndAStunStillHoldsIt()
+    {
+        StartPlaying();
+        EnemyScript enemy = Spawn("Goblin");
+        Approach(enemy);
+        Engine.PressKey(KeyCode.E);
+        Engine.SetMouseButton(0, true);
+        for (int i = 0; i < 120 && !enemy.Frost; i++) { Engine.Step(); }
+        Engine.SetMouseButton(0, false);
+        Wait(0.3f);
+        float x = enemy.transform.position.x;
+        Wait(0.2f);
+        Assert.Equal(enemy.ES_Max * (1 - nVar.mAR) * 0.2f, x - enemy.transform.position.x, 1);
+
+        nVar.PS_MiniStun = 1;
+        Engine.SetMouseButton(0, true);
+        for (int i = 0; i < 600 && !Active("Stunned"); i++) { Engine.Step(); }
+        Engine.SetMouseButton(0, false);
+        Assert.True(enemy.Frost);
+        x = enemy.transform.position.x;
+        Wait(0.8f);
+        Assert.True(Active("Stunned"));
+        Assert.Equal(x, enemy.transform.position.x, 1);
+    }
+
+    [Fact]
     public void AutosaveAndLastSave_LoadBackWhatWasWritten()
     {
         StartPlaying();
