@@ -762,6 +762,9 @@ public class EnemyScript : MonoBehaviour {
 
 	IEnumerator SetActionAttack () {
 		yield return new WaitForSeconds (EAS);
+		if (HP <= 0) {
+			yield break;
+		}
 		int AD = ED;
 		if (nVar.PS_Powerful == 1) {
 			AD -= Mathf.CeilToInt(AD * 0.35f);

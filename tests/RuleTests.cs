@@ -144,6 +144,19 @@ public class RuleTests : Play
     }
 
     [Fact]
+    public void AnEnemyKilledBeforeItsBlowLands_DealsNoDamage()
+    {
+        StartPlaying();
+        EnemyScript enemy = Spawn("Green_Wing");
+        for (int i = 0; i < 1200 && enemy.transform.position.x > enemy.ET.x + 40; i++) { Engine.Step(); }
+        enemy.HP = 1; // worn down by arrows on its way
+        float hp = nVar.C_HP;
+        Wait(1);
+        Assert.Equal(0, enemy.HP);
+        Assert.Equal(hp, nVar.C_HP);
+    }
+
+    [Fact]
     public void AutosaveAndLastSave_LoadBackWhatWasWritten()
     {
         StartPlaying();
